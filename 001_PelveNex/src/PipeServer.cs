@@ -18,13 +18,14 @@ namespace PelveNex
          */
         public PipeServer(string PipeName)
         {
-            // Message transmission mode allows up to 100 instances with this name, but this object
-            // serves only one client at a time on its single stream.
+            // Up to 100 instances with this name, but this object serves only one client at a time
+            // on its single stream. Message mode where the platform has it (Windows), else Byte
+            // mode; the protocol is lines, so both carry it.
             mPipeServer= new NamedPipeServerStream(
                     PipeName,
                     PipeDirection.InOut,
                     100,
-                    PipeTransmissionMode.Message,
+                    Environment.OSVersion.Platform == PlatformID.Win32NT ? PipeTransmissionMode.Message : PipeTransmissionMode.Byte,
                     PipeOptions.Asynchronous);
         }
         /*

@@ -170,13 +170,13 @@ namespace RaltaVik
                     Log.debug("RaltaVik-versionUpdate", "当前版本：" + Application.ProductVersion + "  | 新版本：" + versionName + "   ");
                     if (versionName != Application.ProductVersion)
                     {
-                        if (!System.IO.File.Exists(Application.StartupPath + "\\Update.exe"))
+                        if (!System.IO.File.Exists(AppDomain.CurrentDomain.BaseDirectory + "\\Update.exe"))
                         {
                             return;
                         }
 
                         Log.debug("RaltaVik-versionUpdate","启动版本更新程序!");
-                        WinAPI_Interop.CreateProcess(Application.StartupPath + "\\Update.exe"," " + Global.RspUrl + " " + Global.AppId +" " + Global.AppKey);
+                        WinAPI_Interop.CreateProcess(AppDomain.CurrentDomain.BaseDirectory + "\\Update.exe"," " + Global.RspUrl + " " + Global.AppId +" " + Global.AppKey);
                     }
                 }
             }
@@ -325,7 +325,7 @@ namespace RaltaVik
                 {
                     if (mHttpReuslt.getCode() == 1 && mHttpReuslt.ContainsDataKey("versionName") && mHttpReuslt.getData("versionName").ToString() != Application.ProductVersion)
                     {
-                        if (!System.IO.File.Exists(Application.StartupPath + "\\Update.exe"))
+                        if (!System.IO.File.Exists(AppDomain.CurrentDomain.BaseDirectory + "\\Update.exe"))
                         {
                             return;
                         }
@@ -333,17 +333,17 @@ namespace RaltaVik
 
                         if (!mHttpReuslt.ContainsDataKey("orient"))
                         {
-                            WinAPI_Interop.CreateProcess(Application.StartupPath + "\\Update.exe", " " + Global.RspUrl + " " + Global.AppId + " " + Global.AppKey);
+                            WinAPI_Interop.CreateProcess(AppDomain.CurrentDomain.BaseDirectory + "\\Update.exe", " " + Global.RspUrl + " " + Global.AppId + " " + Global.AppKey);
                         }
                         else
                         {
                             if (bool.Parse(mHttpReuslt.getData("orient").ToString()))
                             {
-                                WinAPI_Interop.CreateProcess(Application.StartupPath + "\\Update.exe", " " + Global.RspUrl + " " + Global.AppId + " " + Global.AppKey + " " + VALRETECMinerConfig.MinerDeviceCDKey);
+                                WinAPI_Interop.CreateProcess(AppDomain.CurrentDomain.BaseDirectory + "\\Update.exe", " " + Global.RspUrl + " " + Global.AppId + " " + Global.AppKey + " " + VALRETECMinerConfig.MinerDeviceCDKey);
                             }
                             else
                             {
-                                WinAPI_Interop.CreateProcess(Application.StartupPath + "\\Update.exe", " " + Global.RspUrl + " " + Global.AppId + " " + Global.AppKey);
+                                WinAPI_Interop.CreateProcess(AppDomain.CurrentDomain.BaseDirectory + "\\Update.exe", " " + Global.RspUrl + " " + Global.AppId + " " + Global.AppKey);
                             }
                         }
                     }
@@ -373,10 +373,10 @@ namespace RaltaVik
             obj.Add("ProviderID", _RspID);
             obj.Add("CookieStr", _Cookie);
             obj.Add("Size", VALRETECMinerConfig.MinerDataSpaceSize * 1024);
-            obj.Add("runPath", Application.StartupPath);
+            obj.Add("runPath", AppDomain.CurrentDomain.BaseDirectory);
             obj.Add("dataPath", VALRETECMinerConfig.APPDataPath);
 
-            if (Restart && _pipeTransferModel.RDState != 3)
+            if (Restart && _pipeTransferModel.RDState == 3)
             {
                 rdManager.RestartJar("BTDRDService.jar", MD5Utils.EncodeBase64(Newtonsoft.Json.JsonConvert.SerializeObject(obj)));
             }
@@ -417,7 +417,8 @@ namespace RaltaVik
         /// </summary>
         private void RdManager_OnCloseEvent()
         {
-            _pipeTransferModel.RDState = 0;
+            // SendPipeModel sends deviceInfo.RDState + 1, so -1 sends RDState 0.
+            deviceInfo.RDState = -1;
             SendPipeModel();
             Log.info("RD", "退出");
         }

@@ -1,0 +1,65 @@
+using System;
+using System.Collections.Concurrent;
+using PelveNex;
+using Xunit;
+
+namespace Tests
+{
+    public class PipeTests
+    {
+        static string Take(BlockingCollection<string> lines)
+        {
+            Assert.True(lines.TryTake(out string line, TimeSpan.FromSeconds(10)), "nothing arrived in 10 s");
+            return line;
+        }
+
+        static PipeClient Connect(string name, BlockingCollection<string> received)
+        {
+            PipeClient client = new PipeClient(name);
+            client.OnMessageEvent += received.Add;
+            client.OnClientedEvent += pipe => received.Add("connected");
+            client.Start();
+            Assert.Equal("connected", Take(received));
+            return client;
+        }
+
+        [Fact]
+        public void LinesGoBothWaysAndByeLetsTheNextClientIn()
+        {
+            string name = "PipeTests-" + Guid.NewGuid().ToString("N");
+            PipeServer server = new PipeServer(name);
+            var atServer = new BlockingCollection<string>();
+            server.OnMessageEvent += atServer.Add;
+            server.OnCloseEvent += pipe => atServer.Add("closed");
+            server.Start();
+
+            var atFirst = new BlockingCollection<string>();
+            PipeClient first = Connect(name, atFirst);
+            Assert.True(first.Send("hello"));
+            Assert.Equal("hello", Take(atServer));
+            Assert.True(server.Send("answer"));
+            Assert.Equal("answer", Take(atFirst));
+
+            first.Send("bye");
+            Assert.Equal("closed", Take(atServer));
+            first.StopPioe();
+
+            var atSecond = new BlockingCollection<string>();
+            PipeClient second = Connect(name, atSecond);
+            second.Send("again");
+            Assert.Equal("again", Take(atServer));
+            second.StopPioe();
+            server.StopPioe();
+        }
+
+        [Fact]
+        public void SendWithoutConnectionReportsTheError()
+        {
+            PipeServer server = new PipeServer("PipeTests-" + Guid.NewGuid().ToString("N"));
+            string error = null;
+            server.OnErrorEvent += e => error = e;
+            Assert.False(server.Send("lost"));
+            Assert.Equal("发送失败,通道已关闭", error);
+        }
+    }
+}
