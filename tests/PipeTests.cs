@@ -40,15 +40,13 @@ namespace Tests
             Assert.True(server.Send("answer"));
             Assert.Equal("answer", Take(atFirst));
 
+            // "bye" ends the session; the client then connects again as the next client.
             first.Send("bye");
             Assert.Equal("closed", Take(atServer));
-            first.StopPioe();
-
-            var atSecond = new BlockingCollection<string>();
-            PipeClient second = Connect(name, atSecond);
-            second.Send("again");
+            Assert.Equal("connected", Take(atFirst));
+            first.Send("again");
             Assert.Equal("again", Take(atServer));
-            second.StopPioe();
+            first.StopPioe();
             server.StopPioe();
         }
 
