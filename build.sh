@@ -4,8 +4,9 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 if ! command -v mono-service >/dev/null || ! command -v xvfb-run >/dev/null; then
-    apt-get update
-    DEBIAN_FRONTEND=noninteractive apt-get install -y mono-complete xvfb xauth
+    sudo=$([ "$(id -u)" = 0 ] || echo sudo)
+    $sudo apt-get update
+    $sudo env DEBIAN_FRONTEND=noninteractive apt-get install -y mono-complete xvfb xauth
 fi
 mkdir -p stubs/bin
 gcc -shared -fPIC -o stubs/bin/libuser32.so stubs/win32.c
