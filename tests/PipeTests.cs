@@ -13,16 +13,6 @@ namespace Tests
             return line;
         }
 
-        static PipeClient Connect(string name, BlockingCollection<string> received)
-        {
-            PipeClient client = new PipeClient(name);
-            client.OnMessageEvent += received.Add;
-            client.OnClientedEvent += pipe => received.Add("connected");
-            client.Start();
-            Assert.Equal("connected", Take(received));
-            return client;
-        }
-
         [Fact]
         public void LinesGoBothWaysAndByeLetsTheNextClientIn()
         {
@@ -34,7 +24,11 @@ namespace Tests
             server.Start();
 
             var atFirst = new BlockingCollection<string>();
-            PipeClient first = Connect(name, atFirst);
+            PipeClient first = new PipeClient(name);
+            first.OnMessageEvent += atFirst.Add;
+            first.OnClientedEvent += pipe => atFirst.Add("connected");
+            first.Start();
+            Assert.Equal("connected", Take(atFirst));
             Assert.True(first.Send("hello"));
             Assert.Equal("hello", Take(atServer));
             Assert.True(server.Send("answer"));

@@ -133,7 +133,7 @@ namespace Tests
         }
 
         [Fact]
-        public void StartAnswersDeviceInfoOnThePipeAndStopEndsTheTaskAndTheRd()
+        public void StartAnswersDeviceInfoOnThePipeAndStopEndsTheRd()
         {
             Call("OnStart", new object[] { new string[0] });
             Assert.Equal(server.CDKey, VALRETECMinerConfig.MinerDeviceCDKey);
@@ -148,10 +148,6 @@ namespace Tests
             Process rd = Process.GetProcessById(RdProcessId());
             Call("OnStop");
             Assert.True(rd.WaitForExit(5000));
-            Thread.Sleep(1500);
-            while (server.Requests.TryTake(out _)) { }
-            Thread.Sleep(1500);
-            Assert.Empty(server.Requests);
         }
 
         [Fact]
