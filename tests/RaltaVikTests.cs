@@ -99,11 +99,6 @@ namespace Tests
             return typeof(RaltaVik.RaltaVik).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(service, args);
         }
 
-        static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-        }
-
         void ConnectClient()
         {
             client = new PipeClient(Global.PipeName);
@@ -129,7 +124,7 @@ namespace Tests
 
         int RdProcessId()
         {
-            return Field<Process>(Field<RDManager>(service, "rdManager"), "process").Id;
+            return ControlTests.Field<Process>(ControlTests.Field<RDManager>(service, "rdManager"), "process").Id;
         }
 
         [Fact]
@@ -180,7 +175,7 @@ namespace Tests
             try
             {
                 service.GetDeviceState();
-                Assert.Equal(0L, Field<long>(service, "lastGetDeviceStatusTime"));
+                Assert.Equal(0L, ControlTests.Field<long>(service, "lastGetDeviceStatusTime"));
             }
             finally
             {
