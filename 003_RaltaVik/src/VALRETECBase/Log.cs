@@ -17,11 +17,12 @@ namespace VALRETECBase
 
         private static void Write(string level, string tag, string message)
         {
+            DateTime now = DateTime.Now;
             lock (locker)
             {
                 Directory.CreateDirectory(LogPath);
-                File.AppendAllText(Path.Combine(LogPath, DateTime.Now.ToString("yyyy-MM-dd") + ".log"),
-                    DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " [" + level + "] " + tag + ": " + message + Environment.NewLine);
+                File.AppendAllText(Path.Combine(LogPath, now.ToString("yyyy-MM-dd") + ".log"),
+                    now.ToString("yyyy-MM-dd HH:mm:ss") + " [" + level + "] " + tag + ": " + message + Environment.NewLine);
             }
         }
 
