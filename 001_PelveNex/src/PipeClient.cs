@@ -115,6 +115,8 @@ namespace PelveNex
             catch (Exception ex)
             {
                 OnError("连接失败：" + ex.Message);
+                if (mPipeClient != null)
+                    mPipeClient.Close();
                 // After a failed attempt the loop waits ten seconds before retrying, which keeps
                 // it from spinning while no server is listening.
                 Thread.Sleep(10000);

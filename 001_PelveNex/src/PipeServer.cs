@@ -29,6 +29,15 @@ namespace PelveNex
                     PipeOptions.Asynchronous);
         }
         /*
+         * 关闭通道；有客户端连接时，在其会话结束后关闭
+         */
+        override public void StopPioe()
+        {
+            Stop = true;
+            if (!ClientState)
+                mPipeServer.Close();
+        }
+        /*
          * 启动服务端进入服务状态
          */
         public override void Start()
@@ -45,6 +54,9 @@ namespace PelveNex
                 // clients one after another.
                 WaitForConnectionCallBack = delegate (IAsyncResult ar)
                 {
+                    // StopPioe closed the stream, which ends the pending wait.
+                    if (Stop)
+                        return;
                     // Set before EndWaitForConnection, so it reads true even when that call
                     // throws.
                     ClientState = true;
@@ -85,6 +97,8 @@ namespace PelveNex
                     //重要：防止客户端链接后非正常关闭，将不接受新的客户端链接
                     if (!Stop)
                         mPipeServer.BeginWaitForConnection(WaitForConnectionCallBack, mPipeServer);
+                    else
+                        mPipeServer.Close();
                 };
 
                 //异步接收客户端链接

@@ -105,7 +105,7 @@ namespace CyleLio {
                 if (!(r is MenuStrip)) {
                     if (r is ToolStripDropDown) {
                         var dRadius = 5;
-                        var GP = new GraphicsPath();
+                        GraphicsPath GP;
                         var rect = new Rectangle(Point.Empty, r.Size);
                         var crect = new Rectangle(rect.Location, new Size(dRadius, dRadius));
                         GP = GetRoundRectangle(rect, 5);
@@ -114,10 +114,12 @@ namespace CyleLio {
                         r.Region = new Region(GP);
 
                         g.FillPath(linGrBrush, GP);
+                        GP.Dispose();
                     } else {
                         base.OnRenderToolStripBackground(e);
                     }
                 }
+                linGrBrush.Dispose();
             }
 
             protected override void OnRenderSeparator(ToolStripSeparatorRenderEventArgs e) {
@@ -130,6 +132,7 @@ namespace CyleLio {
 
                 // Both stops are equal, so this is a flat one-pixel grey line at mid-height.
                 g.FillRectangle(linGrBrush, new Rectangle(0, e.Item.Height / 2, e.Item.Width, 1));
+                linGrBrush.Dispose();
             }
 
             protected override void OnRenderItemText(ToolStripItemTextRenderEventArgs e) {
@@ -140,7 +143,10 @@ namespace CyleLio {
                 var rect = e.TextRectangle;
                 // Widening by 18 moves the centre 9 pixels right before centring.
                 rect.Width += 18;
-                g.DrawString(e.Text, e.TextFont, new SolidBrush(e.TextColor), rect, sf);
+                var brush = new SolidBrush(e.TextColor);
+                g.DrawString(e.Text, e.TextFont, brush, rect, sf);
+                brush.Dispose();
+                sf.Dispose();
             }
         }
     }
