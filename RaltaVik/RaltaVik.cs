@@ -191,9 +191,9 @@ namespace RaltaVik
         /// </summary>
         public void GetDeviceState()
         {
-            Result mHttpReuslt = VALRETECRequestManager.getDeviceStatus(VALRETECMinerConfig.MinerDeviceCDKey);
+            Result mHttpResult = VALRETECRequestManager.getDeviceStatus(VALRETECMinerConfig.MinerDeviceCDKey);
             lastGetDeviceStatusTime = DateTime.Now.Ticks;
-            deviceState = mHttpReuslt.getCode();
+            deviceState = mHttpResult.getCode();
             switch (deviceState)
             {
                 case -1:
@@ -221,7 +221,7 @@ namespace RaltaVik
                     {
                         bool restart = false;
                         _pipeTransferModel.VALRETECMinerState = deviceState;
-                        if (_Cookie != "" && _Cookie != mHttpReuslt.getData("Cookie").ToString())
+                        if (_Cookie != "" && _Cookie != mHttpResult.getData("Cookie").ToString())
                         {
                             restart = true;
                         }
@@ -229,13 +229,13 @@ namespace RaltaVik
                         {
                             restart = false;
                         }
-                        _RspID = mHttpReuslt.getData("rspId").ToString();
-                        _DeviceID = mHttpReuslt.getData("deviceId").ToString();
-                        _Cookie = mHttpReuslt.getData("Cookie").ToString();
+                        _RspID = mHttpResult.getData("rspId").ToString();
+                        _DeviceID = mHttpResult.getData("deviceId").ToString();
+                        _Cookie = mHttpResult.getData("Cookie").ToString();
 
-                        if (mHttpReuslt.ContainsDataKey("name"))
+                        if (mHttpResult.ContainsDataKey("name"))
                         {
-                            string name = mHttpReuslt.getData("name").ToString();
+                            string name = mHttpResult.getData("name").ToString();
                             if (name != "" && (name != _pipeTransferModel.Name))
                             {
                                 deviceInfo.Name = name;
@@ -314,16 +314,16 @@ namespace RaltaVik
         {
             try
             {
-                Result mHttpReuslt = VALRETECRequestManager.updateDeviceLocation(VALRETECMinerConfig.MinerDeviceID, VALRETECMinerConfig.APPVersions, deviceInfo.DataState, deviceInfo.TotalSpace, deviceInfo.UsedSpace, deviceInfo.RDState);
-                if (mHttpReuslt.getCode() == -1000)
+                Result mHttpResult = VALRETECRequestManager.updateDeviceLocation(VALRETECMinerConfig.MinerDeviceID, VALRETECMinerConfig.APPVersions, deviceInfo.DataState, deviceInfo.TotalSpace, deviceInfo.UsedSpace, deviceInfo.RDState);
+                if (mHttpResult.getCode() == -1000)
                 {
                     GetDeviceState();
-                    mHttpReuslt = VALRETECRequestManager.updateDeviceLocation(VALRETECMinerConfig.MinerDeviceID, VALRETECMinerConfig.APPVersions, deviceInfo.DataState, deviceInfo.TotalSpace, deviceInfo.UsedSpace, deviceInfo.RDState);
+                    mHttpResult = VALRETECRequestManager.updateDeviceLocation(VALRETECMinerConfig.MinerDeviceID, VALRETECMinerConfig.APPVersions, deviceInfo.DataState, deviceInfo.TotalSpace, deviceInfo.UsedSpace, deviceInfo.RDState);
                 }
 
                 try
                 {
-                    if (mHttpReuslt.getCode() == 1 && mHttpReuslt.ContainsDataKey("versionName") && mHttpReuslt.getData("versionName").ToString() != Application.ProductVersion)
+                    if (mHttpResult.getCode() == 1 && mHttpResult.ContainsDataKey("versionName") && mHttpResult.getData("versionName").ToString() != Application.ProductVersion)
                     {
                         if (!System.IO.File.Exists(AppDomain.CurrentDomain.BaseDirectory + "\\Update.exe"))
                         {
@@ -331,13 +331,13 @@ namespace RaltaVik
                         }
                         Log.debug("RaltaVik-updateDeviceInfo", "启动版本更新程序!");
 
-                        if (!mHttpReuslt.ContainsDataKey("orient"))
+                        if (!mHttpResult.ContainsDataKey("orient"))
                         {
                             WinAPI_Interop.CreateProcess(AppDomain.CurrentDomain.BaseDirectory + "\\Update.exe", " " + Global.RspUrl + " " + Global.AppId + " " + Global.AppKey);
                         }
                         else
                         {
-                            if (bool.Parse(mHttpReuslt.getData("orient").ToString()))
+                            if (bool.Parse(mHttpResult.getData("orient").ToString()))
                             {
                                 WinAPI_Interop.CreateProcess(AppDomain.CurrentDomain.BaseDirectory + "\\Update.exe", " " + Global.RspUrl + " " + Global.AppId + " " + Global.AppKey + " " + VALRETECMinerConfig.MinerDeviceCDKey);
                             }
