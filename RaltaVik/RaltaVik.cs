@@ -34,16 +34,16 @@ namespace RaltaVik
 
         // 日志清理时间器
         //计时器间隔
-        private long logClearInterval = 3600 * 10000 * 1000L;
+        private long logClearInterval = 3600 * TimeSpan.TicksPerSecond;
         private long lastLogClearTime = 0;
         private long lastVersionUpdateTime = 0;
         private long lastGetDeviceStatusTime = 0;
         private long lastUpdateDeviceInfoTime = 0;
 
         //计时器间隔
-        private long versionUpdateInterval = 900 * 10000 * 1000L;
-        private long getDeviceStatusInterval = 300 * 10000 * 1000L;
-        private long updateDeviceInfoInterval = 1800 * 10000 * 1000L;
+        private long versionUpdateInterval = 900 * TimeSpan.TicksPerSecond;
+        private long getDeviceStatusInterval = 300 * TimeSpan.TicksPerSecond;
+        private long updateDeviceInfoInterval = 1800 * TimeSpan.TicksPerSecond;
 
         private IContainer components = null;
 
