@@ -49,7 +49,7 @@ namespace CyleLio
             this.lb_Text.MouseMove += new System.Windows.Forms.MouseEventHandler(this.lb_Text_MouseMove);
             this.lb_Text.MouseUp += new System.Windows.Forms.MouseEventHandler(this.lb_Text_MouseUp);
             // 
-            // VALRETECButtom
+            // VALRETECButton
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -58,7 +58,7 @@ namespace CyleLio
             this.Controls.Add(this.lb_Text);
             this.Name = "VALRETECButton";
             this.Size = new System.Drawing.Size(242, 50);
-            this.EnabledChanged += new System.EventHandler(this.VALRETECButtom_EnabledChanged);
+            this.EnabledChanged += new System.EventHandler(this.VALRETECButton_EnabledChanged);
             this.ResumeLayout(false);
 
         }

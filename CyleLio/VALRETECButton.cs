@@ -217,7 +217,7 @@ namespace CyleLio
             }
         }
 
-        private void VALRETECButtom_EnabledChanged(object sender, EventArgs e)
+        private void VALRETECButton_EnabledChanged(object sender, EventArgs e)
         {
             if (this.Enabled)
             {
