@@ -105,10 +105,8 @@ namespace CyleLio {
                 if (!(r is MenuStrip)) {
                     if (r is ToolStripDropDown) {
                         var dRadius = 5;
-                        GraphicsPath GP;
                         var rect = new Rectangle(Point.Empty, r.Size);
-                        var crect = new Rectangle(rect.Location, new Size(dRadius, dRadius));
-                        GP = GetRoundRectangle(rect, 5);
+                        var GP = GetRoundRectangle(rect, dRadius);
                         // Clipping the drop-down to the rounded path hides the square corners. It
                         // is rebuilt on each paint from the current size, so it follows resizes.
                         r.Region = new Region(GP);
